@@ -22,8 +22,7 @@ namespace YoutubeUploader
         public string Read(string key, string section)
         {
             List<string> lines = Load();
-            int end;
-            int index = Find(lines, section ?? DefaultSection, key, out end);
+            int index = Find(lines, section ?? DefaultSection, key, out _);
             return index < 0 ? "" : lines[index].Substring(lines[index].IndexOf('=') + 1).Trim();
         }
 
